@@ -277,13 +277,25 @@ namespace FileEyes.Controls
             if (node == null || !node.FullPath.StartsWith(folderView))
                 return;
 
-            // The listed folder is saved because List("*") reloads the contents. It is restored
-            // afterwards.
-            string tempCurrDir = cakdir.Archive_Contents.Directory;
-
             string DestDir = node.FullPath.Replace(folderView, "");
             
             String[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
+
+            AddFiles(cakdir, DestDir, files);
+
+            if (OnReloadRequired != null)
+                OnReloadRequired(this, new EventArgs());
+        }
+
+        /// <summary>
+        /// Adds dropped files and folders to the archive under DestDir, and lists it again. The
+        /// file list's drop uses it too.
+        /// </summary>
+        internal static void AddFiles(Cakdir3 cakdir, string DestDir, String[] files)
+        {
+            // The listed folder is saved because List("*") reloads the contents. It is restored
+            // afterwards.
+            string tempCurrDir = cakdir.Archive_Contents.Directory;
 
             // Paths are added relative to the folder part of the first dropped item, which keeps
             // their hierarchy.
@@ -305,9 +317,6 @@ namespace FileEyes.Controls
 
             cakdir.List("*");
             cakdir.Archive_Contents.Directory = tempCurrDir;
-
-            if (OnReloadRequired != null)
-                OnReloadRequired(this, new EventArgs());
         }
     }
 }

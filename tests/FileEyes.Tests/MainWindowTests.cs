@@ -1,0 +1,163 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace FileEyes.Tests
+{
+    public class MainWindowTests : IDisposable
+    {
+        readonly string folder = Path.Combine(Path.GetTempPath(), "fe-main-" + Guid.NewGuid().ToString("N"));
+        readonly frmMain main = new frmMain();
+
+        public MainWindowTests()
+        {
+            Directory.CreateDirectory(folder);
+            main.Show();
+            Ui.WaitFor(() => StartScreen() != null);
+        }
+
+        public void Dispose()
+        {
+            main.Close();
+            main.Dispose();
+            Directory.Delete(folder, true);
+        }
+
+        frmBlank StartScreen()
+        {
+            return main.MdiChildren.OfType<frmBlank>().FirstOrDefault(f => !f.IsDisposed);
+        }
+
+        Form Window(string title)
+        {
+            return main.MdiChildren.Single(f => f.Text == title && !f.IsDisposed);
+        }
+
+        string Write(string name, string text)
+        {
+            string path = Path.Combine(folder, name);
+            File.WriteAllText(path, text);
+            return path;
+        }
+
+        [Fact]
+        public void StartsWithTheStartScreenMaximizedInTheMainWindow()
+        {
+            Assert.True(main.IsMdiContainer);
+            Assert.StartsWith("FileEyes", main.Text);
+            frmBlank start = StartScreen();
+            Assert.Equal(FormWindowState.Maximized, start.WindowState);
+            Assert.True(Ui.Get<Control>(start, "theClock").Visible);
+            Assert.True(Ui.Get<Control>(start, "panelNotes").Visible);
+            Assert.True(Ui.Get<Control>(start, "panelFavourites").Visible);
+        }
+
+        [Fact]
+        public void ImageOpensInItsWindowAndTheStartScreenComesBackWhenItCloses()
+        {
+            string path = Path.Combine(folder, "picture.png");
+            using (Bitmap bitmap = new Bitmap(3, 2))
+                bitmap.Save(path, ImageFormat.Png);
+            frmBlank start = StartScreen();
+
+            Ui.Call(start, "OpenFiles", path);
+
+            Assert.True(start.IsDisposed);
+            Form window = Window("picture.png");
+            PictureBox picture = window.Controls.OfType<PictureBox>().Single();
+            Assert.Equal(new Size(3, 2), picture.Image.Size);
+            Assert.Equal(PictureBoxSizeMode.Zoom, picture.SizeMode);
+            Assert.Null(StartScreen());
+
+            window.Close();
+            Assert.NotNull(StartScreen());
+        }
+
+        [Fact]
+        public void TextFileShowsItsText()
+        {
+            string path = Write("code.cs", "class A { }\r\n// second line");
+
+            Ui.Call(StartScreen(), "OpenFiles", path);
+
+            TextBox text = Window("code.cs").Controls.OfType<TextBox>().Single();
+            Assert.Equal("class A { }\r\n// second line", text.Text);
+            Assert.True(text.ReadOnly);
+        }
+
+        [Fact]
+        public void UnknownTypeIsRefusedAndTheStartScreenStays()
+        {
+            string path = Write("data.unknownext", "x");
+            string shown = null;
+            Timer closer = new Timer();
+            closer.Interval = 100;
+            closer.Tick += delegate
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Text == "FileEyes");
+                if (box == null)
+                    return;
+                shown = Ui.Get<string>(box, "msgbox_text");
+                box.Close();
+            };
+            closer.Start();
+
+            Ui.Call(StartScreen(), "OpenFiles", path);
+            closer.Stop();
+
+            Assert.Contains("not yet supported", shown);
+            Assert.Single(main.MdiChildren, f => !f.IsDisposed);
+            Assert.NotNull(StartScreen());
+        }
+
+        [Fact]
+        public void PdfAndChmReachTheSystemViewerAndTheStartScreenComesBack()
+        {
+            string record = Path.Combine(folder, "viewer.log");
+            string viewer = Write("viewer.sh", "#!/bin/sh\necho \"$@\" >> " + record + "\n");
+            Process.Start("chmod", "+x " + viewer).WaitForExit();
+            Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", viewer);
+            string pdf = Write("manual.pdf", "%PDF-1.4");
+            string chm = Write("help.chm", "ITSF");
+
+            Ui.Call(StartScreen(), "OpenFiles", pdf);
+            Ui.WaitFor(() => StartScreen() != null);
+            Ui.Call(StartScreen(), "OpenFiles", chm);
+
+            Ui.WaitFor(() => File.Exists(record) && File.ReadAllText(record).Contains("help.chm"));
+            Assert.Contains(pdf, File.ReadAllText(record));
+            Assert.Contains(chm, File.ReadAllText(record));
+        }
+
+        [Fact]
+        public void FileExplorerListsTheFilesOfAFolder()
+        {
+            Write("b.txt", "12345");
+            Write("a.txt", "1");
+            Directory.CreateDirectory(Path.Combine(folder, "inner"));
+
+            Ui.Click(StartScreen(), "butExplore_Click");
+
+            Form window = Window("File Explorer");
+            TreeView tree = window.Controls.OfType<TreeView>().Single();
+            TreeNode node = tree.Nodes.Cast<TreeNode>().Single(n => (string)n.Tag == "/");
+            foreach (string part in folder.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                node.Expand();
+                node = node.Nodes.Cast<TreeNode>().Single(n => n.Text == part);
+            }
+            node.Expand();
+            Assert.Equal(new[] { "inner" }, node.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            tree.SelectedNode = node;
+
+            ListView files = window.Controls.OfType<ListView>().Single();
+            Assert.Equal(new[] { "a.txt", "b.txt" }, files.Items.Cast<ListViewItem>().Select(i => i.Text));
+            Assert.Equal("5", files.Items[1].SubItems[1].Text);
+        }
+    }
+}
