@@ -193,6 +193,7 @@ namespace Cake3
                     List<IArchiveEntry> entries = archive.Entries.Where(e => !e.IsDirectory
                         && options.mask.Any(m => Utils.MatchMask(PathOf(e), m))).ToList();
                     ExtractionOptions extraction = new ExtractionOptions { ExtractFullPath = options.subdir, Overwrite = options.overwrite };
+                    Directory.CreateDirectory(options.extractTo);
                     for (int i = 0; i < entries.Count; i++)
                     {
                         Message("Extracting " + PathOf(entries[i]));

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -17,7 +18,12 @@ namespace FileEyes.Tests
 
         public static T Get<T>(object owner, string field)
         {
-            return (T)owner.GetType().GetField(field, Any).GetValue(owner);
+            for (Type type = owner.GetType(); ; type = type.BaseType)
+            {
+                FieldInfo info = type.GetField(field, Any);
+                if (info != null)
+                    return (T)info.GetValue(owner);
+            }
         }
 
         public static object Call(object owner, string method, params object[] args)
@@ -36,6 +42,29 @@ namespace FileEyes.Tests
         public static void Click(object owner, string handler)
         {
             Call(owner, handler, owner, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Answers the next file dialog that opens: picks its filter entry (1-based; 0 leaves it),
+        /// types the file name and presses its Open or Save button.
+        /// </summary>
+        public static void AnswerFileDialog(string fileName, int filterIndex = 0)
+        {
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm" && f.Visible);
+                if (form == null)
+                    return;
+                timer.Stop();
+                FileDialog dialog = Get<FileDialog>(form, "owner");
+                if (filterIndex > 0)
+                    Get<ComboBox>(dialog, "fileTypeComboBox").SelectedIndex = filterIndex - 1;
+                Get<ComboBox>(dialog, "fileNameComboBox").Text = fileName;
+                Get<Button>(dialog, "openSaveButton").PerformClick();
+            };
+            timer.Start();
         }
 
         /// <summary>Pumps messages until the condition holds, failing after the timeout.</summary>
