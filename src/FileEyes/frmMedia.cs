@@ -901,7 +901,9 @@ namespace FileEyes
         {
             // Picks the zoom percent that makes the video fill the frame. For example, a 640 x 360
             // video in a 1920 x 1045 frame gives W 3.0 and H 2.90, so the zoom is 290. frameWidth
-            // and frameHeight come from the last ArrangeDisplay call.
+            // and frameHeight come from the last ArrangeDisplay call. The percent is taken from
+            // the video's size at 100, as the zoom is applied to that size.
+            InitVideoWindow(100);
             var Hpercentage = ((float)frameHeight / (float)videoHeight);
             var Wpercentage = ((float)frameWidth / (float)videoWidth);
             int ratio;
@@ -984,14 +986,14 @@ namespace FileEyes
             listPlaylist.Items.RemoveAt(index);
 
             // Removing an entry above the current one shifts the current index down by one. When
-            // one entry or none is left, the index resets to 0.
+            // one entry is left, the index resets to 0, and to -1 (none) when the list is empty.
             if (listPlaylist.Items.Count > 1)
             {
                 if (currentMedia > index)
                     currentMedia -= 1;
             }
             else
-                currentMedia = 0;
+                currentMedia = listPlaylist.Items.Count - 1;
             listPlaylist.SelectedIndex = currentMedia;
         }
 

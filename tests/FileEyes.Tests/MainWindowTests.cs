@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -94,23 +95,13 @@ namespace FileEyes.Tests
         public void UnknownTypeIsRefusedAndTheStartScreenStays()
         {
             string path = Write("data.unknownext", "x");
-            string shown = null;
-            Timer closer = new Timer();
-            closer.Interval = 100;
-            closer.Tick += delegate
-            {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Text == "FileEyes");
-                if (box == null)
-                    return;
-                shown = Ui.Get<string>(box, "msgbox_text");
-                box.Close();
-            };
-            closer.Start();
+            List<string> shown = new List<string>();
+            Timer closer = Ui.CloseMessageBoxes(shown);
 
             Ui.Call(StartScreen(), "OpenFiles", path);
             closer.Stop();
 
-            Assert.Contains("not yet supported", shown);
+            Assert.Contains("not yet supported", Assert.Single(shown));
             Assert.Single(main.MdiChildren, f => !f.IsDisposed);
             Assert.NotNull(StartScreen());
         }

@@ -45,8 +45,8 @@ namespace FileEyes.Tests
         }
 
         /// <summary>
-        /// Answers the next file dialog that opens: picks its filter entry (1-based; 0 leaves it),
-        /// types the file name and presses its Open or Save button.
+        /// Answers the next file or folder dialog that opens: picks its filter entry (1-based; 0
+        /// leaves it), types the file name or picks the folder, and presses its OK button.
         /// </summary>
         public static void AnswerFileDialog(string fileName, int filterIndex = 0)
         {
@@ -58,6 +58,13 @@ namespace FileEyes.Tests
                 if (form == null)
                     return;
                 timer.Stop();
+                if (Get<CommonDialog>(form, "owner") is FolderBrowserDialog)
+                {
+                    FolderBrowserDialog folders = Get<FolderBrowserDialog>(form, "owner");
+                    folders.SelectedPath = fileName;
+                    Get<Button>(folders, "okButton").PerformClick();
+                    return;
+                }
                 FileDialog dialog = Get<FileDialog>(form, "owner");
                 if (filterIndex > 0)
                     Get<ComboBox>(dialog, "fileTypeComboBox").SelectedIndex = filterIndex - 1;
@@ -65,6 +72,25 @@ namespace FileEyes.Tests
                 Get<Button>(dialog, "openSaveButton").PerformClick();
             };
             timer.Start();
+        }
+
+        /// <summary>
+        /// Closes each message box that opens until the returned timer stops, keeping its text.
+        /// </summary>
+        public static Timer CloseMessageBoxes(System.Collections.Generic.List<string> texts)
+        {
+            Timer closer = new Timer();
+            closer.Interval = 100;
+            closer.Tick += delegate
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
+                if (box == null)
+                    return;
+                texts.Add(Get<string>(box, "msgbox_text"));
+                box.Close();
+            };
+            closer.Start();
+            return closer;
         }
 
         /// <summary>Pumps messages until the condition holds, failing after the timeout.</summary>
