@@ -94,7 +94,8 @@ namespace AxWMPLib
 
         public AxWindowsMediaPlayer()
         {
-            BackColor = Color.Black;
+            // Grey shows where the picture would be; the stand-in draws none.
+            BackColor = Color.DimGray;
             uiMode = "full";
             currentMedia = new MediaInfo(0, 0, 0);
             Ctlcontrols = new PlayerControls(this);

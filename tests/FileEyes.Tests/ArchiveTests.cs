@@ -156,14 +156,23 @@ namespace FileEyes.Tests
             DragEventArgs drop = DropOn(tree, Node(form).Bounds, Path.Combine(folder, "content", "zeta.txt"));
             Ui.Call(tree, "FolderTree_DragOver", tree, drop);
             Assert.Equal(DragDropEffects.None, drop.Effect);
+
+            Ui.Get<TextBox>(form, "tbExtractTo").Text = Path.Combine(folder, "untarred");
+            Ui.Click(form, "btnExtract_Click");
+            Ui.WaitFor(() => Ui.Get<Label>(form, "labelProgress").Text == " DONE ");
+            Assert.Equal("text of src/main.cs", File.ReadAllText(Path.Combine(folder, "untarred", "src", "main.cs")));
         }
 
         [Fact]
         public void ExtractWritesEveryFileWithItsFoldersAndShowsDone()
         {
             frmArchive form = Open(MakeArchive("a.zip"));
+            TextBox extractTo = Ui.Get<TextBox>(form, "tbExtractTo");
+            Ui.AnswerFileDialog(folder);
+            Ui.Click(form, "butBrowse_Click");
+            Assert.Equal(folder, extractTo.Text);
             string target = Path.Combine(folder, "out");
-            Ui.Get<TextBox>(form, "tbExtractTo").Text = target;
+            extractTo.Text = target;
 
             Ui.Click(form, "btnExtract_Click");
 
