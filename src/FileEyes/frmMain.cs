@@ -59,10 +59,10 @@ namespace FileEyes
             ShowChild(new frmBlank(this));
         }
 
-        private Form NewWindow(string filePath, Control content)
+        private Form NewWindow(string title, Control content)
         {
             Form window = new Form();
-            window.Text = Path.GetFileName(filePath);
+            window.Text = title;
             content.Dock = DockStyle.Fill;
             window.Controls.Add(content);
             return window;
@@ -84,7 +84,7 @@ namespace FileEyes
             PictureBox picture = new PictureBox();
             picture.SizeMode = PictureBoxSizeMode.Zoom;
             picture.Image = Image.FromFile(filePath);
-            ShowChild(NewWindow(filePath, picture));
+            ShowChild(NewWindow(Path.GetFileName(filePath), picture));
         }
 
         public void OpenCodeWindow(string filePath)
@@ -95,7 +95,7 @@ namespace FileEyes
             code.WordWrap = false;
             code.ScrollBars = ScrollBars.Both;
             code.Text = File.ReadAllText(filePath);
-            ShowChild(NewWindow(filePath, code));
+            ShowChild(NewWindow(Path.GetFileName(filePath), code));
         }
 
         /// <summary>

@@ -156,8 +156,15 @@ namespace FileEyes.Tests
             Assert.Equal(320, player.Width);
             Ui.Click(form, "butZoom_Click");
             Assert.Equal(new Rectangle((frameWidth - 400) / 2, (frameHeight - 300) / 2, 400, 300), player.Bounds);
+            TextBox zoom = Control<TextBox>(form, "txtZoomPer");
             Ui.Click(form, "butZoomDn_Click");
-            Assert.Equal("100", Control<TextBox>(form, "txtZoomPer").Text);
+            Assert.Equal("100", zoom.Text);
+            zoom.Text = "500";
+            Ui.Click(form, "butZoomUp_Click");
+            Assert.Equal("500", zoom.Text);
+            zoom.Text = "25";
+            Ui.Click(form, "butZoomDn_Click");
+            Assert.Equal("25", zoom.Text);
 
             Ui.Click(form, "butFullScreen_Click");
             Assert.True(player.Width == frameWidth || player.Height == frameHeight, player.Bounds.ToString());
@@ -334,6 +341,19 @@ namespace FileEyes.Tests
                 Assert.Equal(WMPPlayState.wmppsStopped, player.playState);
                 main.Close();
             }
+        }
+
+        [Fact]
+        public void AFileThePlayerCannotReadShowsTheSadPicture()
+        {
+            string path = Path.Combine(folder, "broken.mp3");
+            File.WriteAllText(path, "not audio");
+
+            frmMedia form = Open(path, 3);
+
+            Assert.Equal(WMPPlayState.wmppsUndefined, Player(form).playState);
+            Assert.True(Control<PictureBox>(form, "picBoxSad").Visible);
+            Assert.True(Shown(form, "butPlay") && !Shown(form, "butPause"));
         }
 
         [Fact]
