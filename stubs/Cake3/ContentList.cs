@@ -26,7 +26,7 @@ namespace Cake3
         /// <summary>The folder part of fileName, "\" or such as "\docs\".</summary>
         public string folder
         {
-            get { return fileName.Substring(0, fileName.LastIndexOf('\\') + 1); }
+            get { return Utils.ExtractFilePath(fileName); }
         }
 
         public string name

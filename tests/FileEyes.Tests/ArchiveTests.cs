@@ -98,9 +98,7 @@ namespace FileEyes.Tests
             string path = MakeArchive("a.zip");
             using (frmMain main = new frmMain())
             {
-                main.Show();
-                Ui.WaitFor(() => main.MdiChildren.OfType<frmBlank>().Any());
-                Ui.Call(main.MdiChildren.OfType<frmBlank>().Single(), "OpenFiles", path);
+                Ui.OpenFromStartScreen(main, path);
 
                 frmArchive form = main.MdiChildren.OfType<frmArchive>().Single();
                 Assert.Equal(new[] { "guide.txt", "main.cs", "notes.txt", "readme.txt", "zeta.txt" }, Listed(form));

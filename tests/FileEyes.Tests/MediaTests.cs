@@ -114,9 +114,7 @@ namespace FileEyes.Tests
             string wav = Wav("song.wav", 5);
             using (frmMain main = new frmMain())
             {
-                main.Show();
-                Ui.WaitFor(() => main.MdiChildren.OfType<frmBlank>().Any());
-                Ui.Call(main.MdiChildren.OfType<frmBlank>().Single(), "OpenFiles", wav);
+                Ui.OpenFromStartScreen(main, wav);
                 frmMedia form = main.MdiChildren.OfType<frmMedia>().Single();
                 Label time = Control<Label>(form, "labelDuration");
 
@@ -314,9 +312,7 @@ namespace FileEyes.Tests
 
             using (frmMain main = new frmMain())
             {
-                main.Show();
-                Ui.WaitFor(() => main.MdiChildren.OfType<frmBlank>().Any());
-                Ui.Call(main.MdiChildren.OfType<frmBlank>().Single(), "OpenFiles", saved);
+                Ui.OpenFromStartScreen(main, saved);
                 frmMedia list = main.MdiChildren.OfType<frmMedia>().Single();
                 AxWindowsMediaPlayer player = Player(list);
                 Assert.Equal(songs, Paths(list));

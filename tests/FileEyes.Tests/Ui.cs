@@ -93,6 +93,14 @@ namespace FileEyes.Tests
             return closer;
         }
 
+        /// <summary>Shows the main window and opens the file through its start screen.</summary>
+        public static void OpenFromStartScreen(frmMain main, string path)
+        {
+            main.Show();
+            WaitFor(() => main.MdiChildren.OfType<frmBlank>().Any());
+            Call(main.MdiChildren.OfType<frmBlank>().Single(), "OpenFiles", path);
+        }
+
         /// <summary>Pumps messages until the condition holds, failing after the timeout.</summary>
         public static void WaitFor(Func<bool> condition, int milliseconds = 10000)
         {
