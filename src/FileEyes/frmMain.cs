@@ -1,7 +1,9 @@
 using System;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Windows.Forms;
+using FreeImageAPI;
 
 namespace FileEyes
 {
@@ -83,8 +85,46 @@ namespace FileEyes
         {
             PictureBox picture = new PictureBox();
             picture.SizeMode = PictureBoxSizeMode.Zoom;
-            picture.Image = Image.FromFile(filePath);
+            picture.Image = LoadImage(filePath);
             ShowChild(NewWindow(Path.GetFileName(filePath), picture));
+        }
+
+        /// <summary>
+        /// FreeImage reads every image type that findExtType sends here; GDI+ reads only a few, and
+        /// is left with what FreeImage can't read.
+        /// </summary>
+        private static Image LoadImage(string filePath)
+        {
+            int format = FreeImage.GetFileType(filePath, 0);
+            if (format < 0)
+                format = FreeImage.GetFIFFromFilename(filePath);
+            IntPtr loaded = FreeImage.Load(format, filePath, 0);
+            if (loaded == IntPtr.Zero)
+                return Image.FromFile(filePath);
+            IntPtr dib = FreeImage.ConvertTo32Bits(loaded);
+            if (dib == IntPtr.Zero)
+            {
+                // A 16-bit grey picture keeps the high byte of each pixel; a high dynamic range one
+                // is tone mapped.
+                IntPtr standard = FreeImage.ConvertTo8Bits(loaded);
+                if (standard == IntPtr.Zero)
+                    standard = FreeImage.ToneMapping(loaded, 0, 0, 0);
+                dib = FreeImage.ConvertTo32Bits(standard);
+                FreeImage.Unload(standard);
+            }
+            FreeImage.Unload(loaded);
+            try
+            {
+                // FreeImage keeps the bottom row first, and a Bitmap can't take a negative stride.
+                FreeImage.FlipVertical(dib);
+                Rectangle area = new Rectangle(0, 0, (int)FreeImage.GetWidth(dib), (int)FreeImage.GetHeight(dib));
+                using (Bitmap pixels = new Bitmap(area.Width, area.Height, (int)FreeImage.GetPitch(dib), PixelFormat.Format32bppArgb, FreeImage.GetBits(dib)))
+                    return pixels.Clone(area, PixelFormat.Format32bppArgb);
+            }
+            finally
+            {
+                FreeImage.Unload(dib);
+            }
         }
 
         public void OpenCodeWindow(string filePath)

@@ -80,6 +80,32 @@ namespace FileEyes.Tests
         }
 
         [Fact]
+        public void TargaAndPpmOpenInTheImageWindowWithTheirSizeAndColours()
+        {
+            // 3 x 2 pixels, red at the top left and blue elsewhere. The Targa keeps its bottom row
+            // first, in BGR; the PPM keeps its top row first, in RGB.
+            List<byte> targa = new List<byte> { 0, 0, 2, 0, 0, 0, 0, 0, 0, 0, 0, 0, 3, 0, 2, 0, 24, 0 };
+            for (int i = 0; i < 6; i++)
+                targa.AddRange(i == 3 ? new byte[] { 0, 0, 255 } : new byte[] { 255, 0, 0 });
+            File.WriteAllBytes(Path.Combine(folder, "pic.tga"), targa.ToArray());
+            List<byte> ppm = new List<byte>(System.Text.Encoding.ASCII.GetBytes("P6\n3 2\n255\n"));
+            for (int i = 0; i < 6; i++)
+                ppm.AddRange(i == 0 ? new byte[] { 255, 0, 0 } : new byte[] { 0, 0, 255 });
+            File.WriteAllBytes(Path.Combine(folder, "pic.ppm"), ppm.ToArray());
+
+            foreach (string name in new[] { "pic.tga", "pic.ppm" })
+            {
+                Ui.OpenFromStartScreen(main, Path.Combine(folder, name));
+
+                Bitmap image = (Bitmap)Window(name).Controls.OfType<PictureBox>().Single().Image;
+                Assert.Equal(new Size(3, 2), image.Size);
+                Assert.Equal(Color.Red.ToArgb(), image.GetPixel(0, 0).ToArgb());
+                Assert.Equal(Color.Blue.ToArgb(), image.GetPixel(2, 1).ToArgb());
+                Window(name).Close();
+            }
+        }
+
+        [Fact]
         public void TextFileShowsItsText()
         {
             string path = Write("code.cs", "class A { }\r\n// second line");
