@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using SharpCompress.Archives;
+using SharpCompress.Archives.GZip;
 using SharpCompress.Archives.Zip;
 using SharpCompress.Common;
 using SharpCompress.Readers;
@@ -121,20 +122,17 @@ namespace Cake3
             List<string> folders = new List<string>();
             try
             {
-                using (IArchive archive = Open(ArchiveName, ExtractOptions.password))
+                ForEachEntry(ArchiveName, ExtractOptions.password, delegate(IEntry entry, Action<string, ExtractionOptions> write)
                 {
-                    foreach (IArchiveEntry entry in archive.Entries)
+                    if (entry.IsDirectory)
                     {
-                        if (entry.IsDirectory)
-                        {
-                            folders.Add(PathOf(entry) + "\\");
-                            continue;
-                        }
-                        ContentType file = new ContentType(PathOf(entry), entry.Size, entry.LastModifiedTime ?? DateTime.MinValue);
-                        if (Utils.MatchMask(file.name, mask))
-                            files.Add(file);
+                        folders.Add(Utils.AppendSlash(PathOf(entry)));
+                        return;
                     }
-                }
+                    ContentType file = new ContentType(PathOf(entry), entry.Size, entry.LastModifiedTime ?? DateTime.MinValue);
+                    if (Utils.MatchMask(file.name, mask))
+                        files.Add(file);
+                });
                 CanExtract = true;
             }
             catch (Exception)
@@ -188,20 +186,26 @@ namespace Cake3
                 OnStartWorking(this, EventArgs.Empty);
             try
             {
-                using (IArchive archive = Open(options.archiveName, options.password))
+                Func<IEntry, bool> wanted = e => !e.IsDirectory && options.mask.Any(m => Utils.MatchMask(PathOf(e), m));
+                int count = 0, done = 0;
+                // A forward-only reader can't count ahead, so a first pass counts for the progress.
+                ForEachEntry(options.archiveName, options.password, delegate(IEntry entry, Action<string, ExtractionOptions> write)
                 {
-                    List<IArchiveEntry> entries = archive.Entries.Where(e => !e.IsDirectory
-                        && options.mask.Any(m => Utils.MatchMask(PathOf(e), m))).ToList();
-                    ExtractionOptions extraction = new ExtractionOptions { ExtractFullPath = options.subdir, Overwrite = options.overwrite };
-                    Directory.CreateDirectory(options.extractTo);
-                    for (int i = 0; i < entries.Count; i++)
-                    {
-                        Message("Extracting " + PathOf(entries[i]));
-                        entries[i].WriteToDirectory(options.extractTo, extraction);
-                        if (OnProgress != null)
-                            OnProgress(this, new ProgressEventArgs(100 * (i + 1) / entries.Count));
-                    }
-                }
+                    if (wanted(entry))
+                        count++;
+                });
+                ExtractionOptions extraction = new ExtractionOptions { ExtractFullPath = options.subdir, Overwrite = options.overwrite };
+                Directory.CreateDirectory(options.extractTo);
+                ForEachEntry(options.archiveName, options.password, delegate(IEntry entry, Action<string, ExtractionOptions> write)
+                {
+                    if (!wanted(entry))
+                        return;
+                    Message("Extracting " + PathOf(entry));
+                    write(options.extractTo, extraction);
+                    done++;
+                    if (OnProgress != null)
+                        OnProgress(this, new ProgressEventArgs(100 * done / count));
+                });
             }
             catch (Exception ex)
             {
@@ -217,15 +221,41 @@ namespace Cake3
                 OnMessage(this, new MessageEventArgs(message));
         }
 
-        private static IArchive Open(string archiveName, string password)
+        /// <summary>
+        /// Calls each with every entry and what extracts it to a folder. A gzip-compressed tar is
+        /// read forward-only by ReaderFactory: ArchiveFactory sees only the gzip around it.
+        /// </summary>
+        private static void ForEachEntry(string archiveName, string password, Action<IEntry, Action<string, ExtractionOptions>> each)
         {
-            return ArchiveFactory.Open(archiveName, new ReaderOptions { Password = password == "" ? null : password });
+            ReaderOptions options = new ReaderOptions { Password = password == "" ? null : password };
+            if (GZipArchive.IsGZipFile(archiveName))
+            {
+                using (Stream stream = File.OpenRead(archiveName))
+                using (IReader reader = ReaderFactory.Open(stream, options))
+                {
+                    if (reader.ArchiveType == ArchiveType.Tar)
+                    {
+                        while (reader.MoveToNextEntry())
+                            each(reader.Entry, reader.WriteEntryToDirectory);
+                        return;
+                    }
+                }
+            }
+            using (IArchive archive = ArchiveFactory.Open(archiveName, options))
+            {
+                foreach (IArchiveEntry entry in archive.Entries)
+                    each(entry, entry.WriteToDirectory);
+            }
         }
 
         /// <summary>The entry's path in the archive, such as "\docs\a.txt".</summary>
-        private static string PathOf(IArchiveEntry entry)
+        private static string PathOf(IEntry entry)
         {
-            return "\\" + entry.Key.Replace('/', '\\').Trim('\\');
+            string key = entry.Key.Replace('/', '\\');
+            // A tar made from "." names its entries such as "./docs/a.txt".
+            if (key.StartsWith(".\\"))
+                key = key.Substring(2);
+            return "\\" + key.Trim('\\');
         }
     }
 

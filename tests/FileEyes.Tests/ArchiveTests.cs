@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -107,6 +108,37 @@ namespace FileEyes.Tests
                 Assert.Equal(new[] { "deep" }, Subfolders(Node(form, "docs")));
                 Assert.Empty(Subfolders(Node(form, "src")));
                 Assert.True(Ui.Get<Button>(form, "btnExtract").Enabled);
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void GzippedTarFromTheStartScreenListsAndExtractsTheTarsFilesWhileAPlainGzipListsItsOne()
+        {
+            string content = Path.Combine(folder, "content");
+            string path = Path.Combine(folder, "box.tar.gz");
+            // GNU tar names the entries of "." such as "./docs/guide.txt".
+            Process.Start("tar", "czf " + path + " -C " + content + " .").WaitForExit();
+            Process.Start("gzip", "-k " + Path.Combine(content, "readme.txt")).WaitForExit();
+            using (frmMain main = new frmMain())
+            {
+                Ui.OpenFromStartScreen(main, path);
+
+                frmArchive form = main.MdiChildren.OfType<frmArchive>().Single();
+                Assert.Equal(new[] { "guide.txt", "main.cs", "notes.txt", "readme.txt", "zeta.txt" }, Listed(form));
+                Assert.Equal(new[] { "docs", "src" }, Subfolders(Node(form)));
+                Assert.Equal(new[] { "deep" }, Subfolders(Node(form, "docs")));
+                string target = Path.Combine(folder, "out");
+                Ui.Get<TextBox>(form, "tbExtractTo").Text = target;
+                Ui.Click(form, "btnExtract_Click");
+                Ui.WaitFor(() => Ui.Get<Label>(form, "labelProgress").Text == " DONE ");
+                Assert.Equal("text of docs/deep/notes.txt", File.ReadAllText(Path.Combine(target, "docs", "deep", "notes.txt")));
+                Assert.Equal(5, Directory.GetFiles(target, "*", SearchOption.AllDirectories).Length);
+                Assert.Equal(100, Ui.Get<ProgressBar>(form, "pBar").Value);
+
+                Ui.AnswerFileDialog(Path.Combine(content, "readme.txt.gz"));
+                Ui.Click(form, "btnOpen_Click");
+                Assert.Equal(new[] { "readme.txt" }, Listed(form));
                 main.Close();
             }
         }
