@@ -184,13 +184,23 @@ namespace AxWMPLib
             }
         }
 
+        /// <summary>
+        /// As with the real player, play() returns first: the change to wmppsPlaying, and the
+        /// clock's start, come later from the message loop, unless the state changed meanwhile.
+        /// </summary>
         internal void Play()
         {
             if (state == WMPPlayState.wmppsUndefined)
                 return;
-            Position = (state == WMPPlayState.wmppsStopped || state == WMPPlayState.wmppsMediaEnded) ? 0 : Position;
-            SetState(WMPPlayState.wmppsPlaying);
-            endTimer.Start();
+            WMPPlayState from = state;
+            BeginInvoke(new MethodInvoker(delegate
+            {
+                if (state != from)
+                    return;
+                Position = (state == WMPPlayState.wmppsStopped || state == WMPPlayState.wmppsMediaEnded) ? 0 : Position;
+                SetState(WMPPlayState.wmppsPlaying);
+                endTimer.Start();
+            }));
         }
 
         internal void Pause()

@@ -118,20 +118,21 @@ namespace FileEyes.Tests
                 frmMedia form = main.MdiChildren.OfType<frmMedia>().Single();
                 Label time = Control<Label>(form, "labelDuration");
 
-                Assert.Equal(WMPPlayState.wmppsPlaying, Player(form).playState);
+                Ui.WaitFor(() => Player(form).playState == WMPPlayState.wmppsPlaying);
                 Assert.Equal("00:00:00 / 00:00:05", time.Text);
+                // A tick of the status bar's timer moves the time and lays the window out.
+                Ui.WaitFor(() => time.Text != "00:00:00 / 00:00:05");
                 GroupBox playlist = Control<GroupBox>(form, "toolsPlaylist");
                 Assert.True(playlist.Visible);
                 Assert.Equal(frameWidth, playlist.Width);
                 Assert.False(Player(form).Visible);
                 Assert.True(Shown(form, "butPause") && !Shown(form, "butPlay"));
-                Ui.WaitFor(() => time.Text == "00:00:01 / 00:00:05");
 
                 Ui.Click(form, "butPause_Click");
                 Assert.Equal(WMPPlayState.wmppsPaused, Player(form).playState);
                 Assert.True(Shown(form, "butPlay") && !Shown(form, "butPause"));
                 Ui.Click(form, "butPlay_Click");
-                Assert.Equal(WMPPlayState.wmppsPlaying, Player(form).playState);
+                Ui.WaitFor(() => Player(form).playState == WMPPlayState.wmppsPlaying);
                 Assert.True(Shown(form, "butPause"));
                 Ui.Click(form, "butStop_Click");
                 Assert.Equal(WMPPlayState.wmppsStopped, Player(form).playState);
@@ -176,7 +177,7 @@ namespace FileEyes.Tests
         }
 
         [Fact]
-        public void RateMuteVolumeSeekAndRepeat()
+        public void RateMuteVolumeSeekAndAStopAtTheEnd()
         {
             frmMedia form = Open(Wav("long.wav", 8), 3);
             AxWindowsMediaPlayer player = Player(form);
@@ -211,20 +212,34 @@ namespace FileEyes.Tests
             Ui.Click(form, "trackSeek_Scroll");
             Assert.Equal("00:00:07 / 00:00:08", Control<Label>(form, "labelDuration").Text);
 
-            // At the end the player stops, and with repeat it plays the same file again.
             List<WMPPlayState> states = new List<WMPPlayState>();
             player.StatusChange += delegate { states.Add(player.playState); };
-            Ui.Click(form, "butRepeat_Click");
-            Ui.Click(form, "IncrementTimer_Tick");
-            Assert.Equal("wmppsStopped wmppsReady wmppsPlaying", string.Join(" ", states));
-            Assert.Equal(Path.Combine(folder, "long.wav"), player.URL);
-
-            states.Clear();
-            Ui.Click(form, "butRepeat2_Click");
-            seek.Value = 7;
-            Ui.Click(form, "trackSeek_Scroll");
             Ui.Click(form, "IncrementTimer_Tick");
             Assert.Equal("wmppsStopped", string.Join(" ", states));
+        }
+
+        [Fact]
+        public void WithRepeatPressedAFileFromTheStartScreenPlaysAgainAndAgain()
+        {
+            string wav = Wav("again.wav", 2);
+            using (frmMain main = new frmMain())
+            {
+                Ui.OpenFromStartScreen(main, wav);
+                frmMedia form = main.MdiChildren.OfType<frmMedia>().Single();
+                Ui.Click(form, "butRepeat_Click");
+
+                // The time shown goes back to 00:00:00 at each start, and moves once in a 2 s play.
+                Label time = Control<Label>(form, "labelDuration");
+                List<string> shown = new List<string>();
+                Ui.WaitFor(delegate
+                {
+                    if (shown.LastOrDefault() != time.Text)
+                        shown.Add(time.Text);
+                    return shown.Count(t => t != "00:00:00 / 00:00:02") == 3;
+                }, 20000);
+                Assert.Equal(wav, Player(form).URL);
+                main.Close();
+            }
         }
 
         [Fact]
@@ -282,14 +297,6 @@ namespace FileEyes.Tests
             Assert.Empty(Paths(form));
         }
 
-        static void PlayToTheEnd(frmMedia form)
-        {
-            TrackBar seek = Control<TrackBar>(form, "trackSeek");
-            seek.Value = seek.Maximum - 1;
-            Ui.Click(form, "trackSeek_Scroll");
-            Ui.Click(form, "IncrementTimer_Tick");
-        }
-
         [Fact]
         public void PlaylistFilesSaveAndOpenAndItsEntriesPlayInTurn()
         {
@@ -316,8 +323,20 @@ namespace FileEyes.Tests
                 frmMedia list = main.MdiChildren.OfType<frmMedia>().Single();
                 AxWindowsMediaPlayer player = Player(list);
                 Assert.Equal(songs, Paths(list));
-                Assert.Equal(songs[0], player.URL);
-                Assert.Equal(WMPPlayState.wmppsPlaying, player.playState);
+                List<string> played = new List<string>();
+                player.StatusChange += delegate
+                {
+                    if (player.playState == WMPPlayState.wmppsPlaying)
+                        played.Add(player.URL);
+                };
+
+                Ui.WaitFor(() => played.Count == 3 && player.playState == WMPPlayState.wmppsStopped, 20000);
+                Assert.Equal(songs, played);
+                Ui.Click(list, "butPlay_Click");
+                Ui.WaitFor(() => player.playState == WMPPlayState.wmppsPlaying);
+                Assert.Equal(songs[2], player.URL);
+                Assert.True(player.Ctlcontrols.currentPosition < 0.5);
+                Assert.Equal("00:00:00 / 00:00:02", Control<Label>(list, "labelDuration").Text);
 
                 Control<ListBox>(list, "listPlaylist").SelectedIndex = 2;
                 Ui.Click(list, "listPlaylist_DoubleClick");
@@ -326,15 +345,6 @@ namespace FileEyes.Tests
                 Assert.Equal(songs[1], player.URL);
                 Ui.Click(list, "butNext_Click");
                 Assert.Equal(songs[2], player.URL);
-                Ui.Click(list, "butPrevious_Click");
-
-                PlayToTheEnd(list);
-                Assert.Equal(songs[2], player.URL);
-                Assert.Equal(WMPPlayState.wmppsPlaying, player.playState);
-                Assert.Equal(2, Control<ListBox>(list, "listPlaylist").SelectedIndex);
-                PlayToTheEnd(list);
-                Assert.Equal(songs[2], player.URL);
-                Assert.Equal(WMPPlayState.wmppsStopped, player.playState);
                 main.Close();
             }
         }
