@@ -680,6 +680,9 @@ namespace FileEyes
                     formMain.OpenMediaWindow(filePath, fileType);
                     this.Close();
                     break;
+                case 4: //web page
+                    MessageBox.Show("This file type is not yet supported by FileEyes !", "FileEyes", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    break;
                 case 5: //code
                     formMain.OpenCodeWindow(filePath);
                     this.Close();

@@ -974,6 +974,8 @@ namespace FileEyes
         private void butPLDelFile_Click(object sender, EventArgs e)
         {
             int index = listPlaylist.SelectedIndex;
+            if (index == -1)
+                return;
             listPlayListPath.SelectedIndex = index;
             // The entry currently loaded in the player cannot be removed. The match is by full
             // path against the player's URL.
@@ -1068,6 +1070,7 @@ namespace FileEyes
         {
             listPlaylist.Items.Clear();
             listPlayListPath.Items.Clear();
+            currentMedia = -1;
         }
 
         private void butPLMoveUp_Click(object sender, EventArgs e)
@@ -1082,6 +1085,12 @@ namespace FileEyes
                 listPlaylist.Items.RemoveAt(index);
                 listPlaylist.Items.Insert(index - 1, temp);
                 listPlaylist.SelectedIndex = index - 1;
+                // The current entry is followed when it moves, or when the entry above it moves
+                // down past it.
+                if (currentMedia == index)
+                    currentMedia = index - 1;
+                else if (currentMedia == index - 1)
+                    currentMedia = index;
             }
 
             // The path list is moved using the index read from the name list before it changed, so
@@ -1102,12 +1111,18 @@ namespace FileEyes
             object temp;
 
             index = listPlaylist.SelectedIndex;
+            if (index == -1)
+                return;
             temp = listPlaylist.SelectedItem;
             if (index < listPlaylist.Items.Count - 1)
             {
                 listPlaylist.Items.RemoveAt(index);
                 listPlaylist.Items.Insert(index + 1, temp);
                 listPlaylist.SelectedIndex = index + 1;
+                if (currentMedia == index)
+                    currentMedia = index + 1;
+                else if (currentMedia == index + 1)
+                    currentMedia = index;
             }
 
             listPlayListPath.SelectedIndex = index;
@@ -1126,10 +1141,17 @@ namespace FileEyes
             object temp;
 
             index = listPlaylist.SelectedIndex;
+            if (index == -1)
+                return;
             temp = listPlaylist.SelectedItem;
             listPlaylist.Items.RemoveAt(index);
             listPlaylist.Items.Insert(0, temp);
             listPlaylist.SelectedIndex = 0;
+            // The entries above the moved one shift down by one.
+            if (currentMedia == index)
+                currentMedia = 0;
+            else if (currentMedia >= 0 && currentMedia < index)
+                currentMedia += 1;
 
             listPlayListPath.SelectedIndex = index;
             temp = listPlayListPath.SelectedItem;
@@ -1144,6 +1166,8 @@ namespace FileEyes
             object temp;
 
             index = listPlaylist.SelectedIndex;
+            if (index == -1)
+                return;
             temp = listPlaylist.SelectedItem;
             listPlaylist.Items.RemoveAt(index);
             // listPlayListPath still holds every item at this point, so its Count - 1 is the end
@@ -1151,6 +1175,11 @@ namespace FileEyes
             // at 4.
             listPlaylist.Items.Insert(listPlayListPath.Items.Count - 1, temp);
             listPlaylist.SelectedIndex = listPlayListPath.Items.Count - 1;
+            // The entries below the moved one shift up by one.
+            if (currentMedia == index)
+                currentMedia = listPlayListPath.Items.Count - 1;
+            else if (currentMedia > index)
+                currentMedia -= 1;
 
             listPlayListPath.SelectedIndex = index;
             temp = listPlayListPath.SelectedItem;
@@ -1217,7 +1246,13 @@ namespace FileEyes
                 listPlaylist.Items.Add(line.Substring(pos, line.Length - pos));
             }
             sr.Close();
-            // After loading, playback always begins with the first entry.
+            // After loading, playback always begins with the first entry. An empty playlist has
+            // no entry to play, and the player is left as it is.
+            if (listPlaylist.Items.Count == 0)
+            {
+                currentMedia = -1;
+                return;
+            }
             currentMedia = 0;
             listPlaylist.SelectedIndex = currentMedia;
             listPlayListPath.SelectedIndex = currentMedia;

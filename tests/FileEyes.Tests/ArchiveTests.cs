@@ -260,8 +260,9 @@ namespace FileEyes.Tests
             Button open = Ui.Get<Button>(form, "btnOpen");
             Cursor.Position = open.PointToScreen(new Point(open.Width / 2, open.Height / 2));
 
-            tree.SelectedNode = Node(form, "docs");
-            Ui.Call(tree, "FolderTree_ItemDrag", tree, new ItemDragEventArgs(MouseButtons.Left, tree.SelectedNode));
+            // The node grabbed is dragged, not the one selected.
+            tree.SelectedNode = Node(form, "src");
+            Ui.Call(tree, "FolderTree_ItemDrag", tree, new ItemDragEventArgs(MouseButtons.Left, Node(form, "docs")));
             string[] dropped = (string[])Ui.Get<CakDataObject>(tree, "dataObj").GetData(DataFormats.FileDrop);
 
             Assert.Single(dropped);

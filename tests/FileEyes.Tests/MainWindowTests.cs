@@ -118,16 +118,16 @@ namespace FileEyes.Tests
         }
 
         [Fact]
-        public void UnknownTypeIsRefusedAndTheStartScreenStays()
+        public void UnknownTypeAndWebPageAreRefusedAndTheStartScreenStays()
         {
-            string path = Write("data.unknownext", "x");
             List<string> shown = new List<string>();
             Timer closer = Ui.CloseMessageBoxes(shown);
 
-            Ui.Call(StartScreen(), "OpenFiles", path);
+            Ui.Call(StartScreen(), "OpenFiles", Write("data.unknownext", "x"));
+            Ui.Call(StartScreen(), "OpenFiles", Write("page.html", "<p>x</p>"));
             closer.Stop();
 
-            Assert.Contains("not yet supported", Assert.Single(shown));
+            Assert.Equal(2, shown.Count(text => text.Contains("not yet supported")));
             Assert.Single(main.MdiChildren, f => !f.IsDisposed);
             Assert.NotNull(StartScreen());
         }

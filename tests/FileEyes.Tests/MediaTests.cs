@@ -274,27 +274,58 @@ namespace FileEyes.Tests
             Assert.Equal(new[] { "Cannot remove current file." }, messages);
             Assert.Equal(3, Paths(form).Length);
 
+            // With no entry selected, remove and the moves change nothing.
+            names.SelectedIndex = -1;
+            foreach (string button in new[] { "butPLDelFile_Click", "butPLMoveDown_Click", "butPLMoveStart_Click", "butPLMoveEnd_Click", "butPLMoveUp_Click" })
+                Ui.Click(form, button);
+            Assert.Equal(added, Paths(form));
+
+            // The current entry is followed as it moves, and as a neighbour moves past it.
+            Func<int> current = () => Ui.Get<int>(form, "currentMedia");
             names.SelectedIndex = 0;
             Ui.Click(form, "butPLMoveDown_Click");
             Assert.Equal(new[] { added[1], added[0], added[2] }, Paths(form));
+            Assert.Equal(1, current());
             Ui.Click(form, "butPLMoveEnd_Click");
             Assert.Equal(new[] { added[1], added[2], added[0] }, Paths(form));
             Assert.Equal(2, names.SelectedIndex);
+            Assert.Equal(2, current());
             Ui.Click(form, "butPLMoveStart_Click");
             Assert.Equal(added, Paths(form));
+            Assert.Equal(0, current());
             names.SelectedIndex = 2;
             Ui.Click(form, "butPLMoveUp_Click");
             Assert.Equal(new[] { added[0], added[2], added[1] }, Paths(form));
             Assert.Equal(Paths(form).Select(p => p.Substring(p.LastIndexOf('\\') + 1)), Names(form));
+            Ui.Click(form, "butPLMoveUp_Click");
+            Assert.Equal(1, current());
+            Ui.Click(form, "butPLMoveDown_Click");
+            Assert.Equal(new[] { added[0], added[2], added[1] }, Paths(form));
+            Assert.Equal(0, current());
+            names.SelectedIndex = 0;
+            Ui.Click(form, "butPLMoveDown_Click");
+            Ui.Click(form, "butPLMoveUp_Click");
+            Assert.Equal(0, current());
 
             names.SelectedIndex = 1;
             Ui.Click(form, "butPLDelFile_Click");
             Assert.Equal(new[] { added[0], added[1] }, Paths(form));
             Assert.Equal(new[] { added[0], added[1] }, Names(form));
+            names.SelectedIndex = 1;
+            Ui.Click(form, "butPLMoveStart_Click");
+            Assert.Equal(1, current());
+            Ui.Click(form, "butPLMoveEnd_Click");
+            Assert.Equal(0, current());
 
             Ui.Click(form, "butPLClear_Click");
             Assert.Empty(Names(form));
             Assert.Empty(Paths(form));
+            // The playing file has left the list, so nothing in it is current.
+            Ui.AnswerFileDialog(music);
+            Ui.Click(form, "butPLAddFolAud_Click");
+            Ui.AnswerFileDialog(playing);
+            Ui.Click(form, "butPLAddFile_Click");
+            Assert.Equal(-1, current());
         }
 
         [Fact]
@@ -316,6 +347,12 @@ namespace FileEyes.Tests
             Ui.AnswerFileDialog(saved);
             Ui.Click(form, "butPLOpen_Click");
             Assert.Equal(songs, Paths(form));
+            string empty = Path.Combine(folder, "empty.fepl");
+            File.WriteAllText(empty, "");
+            Ui.AnswerFileDialog(empty);
+            Ui.Click(form, "butPLOpen_Click");
+            Assert.Empty(Paths(form));
+            Assert.Equal(-1, Ui.Get<int>(form, "currentMedia"));
 
             using (frmMain main = new frmMain())
             {

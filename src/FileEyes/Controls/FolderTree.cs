@@ -128,19 +128,21 @@ namespace FileEyes.Controls
 
         private void FolderTree_ItemDrag(object sender, ItemDragEventArgs e)
         {
-            if (SelectedNode == null)
+            if (e.Item == null)
                 return;
 
             string[] tempFiles;
 
-            string currDir = Utils.AppendSlash(SelectedNode.FullPath.Replace(folderView, ""));
+            string currDir = Utils.AppendSlash(((TreeNode)e.Item).FullPath.Replace(folderView, ""));
 
 			// Dragging the root drags everything. Each top-level folder is added as "\name\*",
 			// followed by each entry the content list yields once it is set to the root with
-			// Subdir on.
+			// Subdir on. The listed folder is set back afterwards.
 			if (currDir == @"\")
 			{
 				List<String> contentsList = new List<string>();
+				string listedDir = cakdir.Archive_Contents.Directory;
+				bool listedSubdir = cakdir.Archive_Contents.Subdir;
 				cakdir.Archive_Contents.Directory = @"\";
 				cakdir.Archive_Contents.Subdir = true;
 				foreach (String subDir in cakdir.Archive_Contents.GetSubdirectoryList("\\"))
@@ -155,6 +157,8 @@ namespace FileEyes.Controls
 				{
 					contentsList.Add(aFile.fileName);
 				}
+				cakdir.Archive_Contents.Directory = listedDir;
+				cakdir.Archive_Contents.Subdir = listedSubdir;
                 dataObj = new CakDataObject(cakdir.ArchiveName, contentsList.ToArray(), cakdir.ExtractOptions.password);
 				tempFiles = dataObj.TempFilenameList();
 			}
