@@ -789,12 +789,12 @@ namespace FileEyes
         {
             // One full path per line, the same format favouriteRead expects. The file is replaced
             // each time.
-            StreamWriter favalsk = new StreamWriter(Path.Combine(executableDirectoryName, "favourite.fey"));
+            StreamWriter favouriteWriter = new StreamWriter(Path.Combine(executableDirectoryName, "favourite.fey"));
             for (int i = 0; i < listViewFiles.Items.Count; i++)
             {
-                favalsk.WriteLine(listViewFiles.Items[i].Text);
+                favouriteWriter.WriteLine(listViewFiles.Items[i].Text);
             }
-            favalsk.Close();
+            favouriteWriter.Close();
         }
 
         private void favouriteRead()
