@@ -278,14 +278,11 @@ namespace FileEyes
                 intHeight = videoPanel.currentMedia.imageSourceHeight;
                 intWidth = videoPanel.currentMedia.imageSourceWidth;
             }
-            double zm;
             // The source size is scaled by zoom percent. For example, 1280 x 720 at 150 gives 1920
             // x 1080. Both values are 0 unless the player is currently playing.
-            double zw = intWidth * zoom / 100.0;
-            zm = intHeight * zoom / 100.0;
-            videoHeight = (int)zm;
+            videoHeight = (int)(intHeight * zoom / 100.0);
 
-            videoWidth = (int)zw;
+            videoWidth = (int)(intWidth * zoom / 100.0);
 
             // A zero dimension means the media has not reported its size yet. The flag asks the
             // next IncrementTimer tick to lay the video out again.
@@ -349,8 +346,8 @@ namespace FileEyes
             {
                 if (videoPanel.playState != WMPLib.WMPPlayState.wmppsUndefined)
                 {
-                    durInt = (double)videoPanel.currentMedia.duration;
-                    posInt = (double)videoPanel.Ctlcontrols.currentPosition;
+                    durInt = videoPanel.currentMedia.duration;
+                    posInt = videoPanel.Ctlcontrols.currentPosition;
                 }
                 else
                 {
@@ -475,16 +472,14 @@ namespace FileEyes
 
         private void GeneralTimer_Tick(object sender, EventArgs e)
         {
-            int playType = fileType;
-
-            if (playType == 2)
+            if (fileType == 2)
             {
-                System.Drawing.Point temp = System.Windows.Forms.Cursor.Position;
+                System.Drawing.Point cursorPosition = System.Windows.Forms.Cursor.Position;
                 // Cursor.Position is in screen coordinates. The toolbar is shown only while the
                 // pointer is within the bottom 50 pixels of the primary monitor, so on a
                 // 1080-pixel screen Y must be from 1031 to 1079.
-                if (temp.Y > SystemInformation.PrimaryMonitorSize.Height - 50
-                    && System.Windows.Forms.Cursor.Position.Y < SystemInformation.PrimaryMonitorSize.Height)
+                if (cursorPosition.Y > SystemInformation.PrimaryMonitorSize.Height - 50
+                    && cursorPosition.Y < SystemInformation.PrimaryMonitorSize.Height)
                 {
                     // Visible is changed only when the state flips, which avoids resetting the
                     // toolbar on every 1100 ms tick.
@@ -586,13 +581,13 @@ namespace FileEyes
                             // 0.726, so H is used, giving 1857 x 1045 placed at (31, 0).
                             if (Wpercentage > Hpercentage)
                             {
-                                newHeight = (int)((float)videoHeight * Hpercentage);
-                                newWidth = (int)((float)videoWidth * Hpercentage);
+                                newHeight = (int)(videoHeight * Hpercentage);
+                                newWidth = (int)(videoWidth * Hpercentage);
                             }
                             else
                             {
-                                newHeight = (int)((float)videoHeight * Wpercentage);
-                                newWidth = (int)((float)videoWidth * Wpercentage);
+                                newHeight = (int)(videoHeight * Wpercentage);
+                                newWidth = (int)(videoWidth * Wpercentage);
                             }
 
                             // Render video.
