@@ -501,8 +501,7 @@ namespace FileEyes
 		{
 			int editorWidth;
 			int editorHeight;
-			Size size = SystemInformation.PrimaryMonitorSize;
-			editorHeight = size.Height;
+			editorHeight = SystemInformation.PrimaryMonitorSize.Height;
 			editorWidth = SystemInformation.PrimaryMonitorSize.Width;
 			lblFileList.Location = new Point(10, 50);
 			// Layout follows the primary monitor, not the form. On a 1920 x 1080 screen, the tree
@@ -535,7 +534,7 @@ namespace FileEyes
 		{
 			// Selecting the root node re-lists the whole archive and goes back to showing all
 			// subfolders.
-			if (tvFolderTree.SelectedNode.Text == "{Folders}")
+			if (tvFolderTree.SelectedNode.Text == tvFolderTree.folderView)
 			{
 				cakdir.List("*");
 				UpdateFileList();
@@ -621,7 +620,7 @@ namespace FileEyes
 			pBar.Style = System.Windows.Forms.ProgressBarStyle.Blocks;
 			// Value must stay within the bar's Minimum to Maximum range, 0 to 100 here, or the
 			// setter throws.
-			pBar.Value = (int)e.Percent;
+			pBar.Value = e.Percent;
 		}
 
 		private void ProgressScreen_StartWorking(object sender, System.EventArgs e)
